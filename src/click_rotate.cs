@@ -113,110 +113,109 @@ public class click_rotate : UnityEngine.MonoBehaviour
 
         if (click_rotate.symbol == "2")
         {
-            // Even symbols use symb_0 and odd ones symb_1, not their own symb_N textures.
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_2;
             this.sym_text = "Weisheit, Erkenntnis, Geheimnis";
         }
 
         if (click_rotate.symbol == "3")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_3;
             this.sym_text = "Temparament, Energisch, Führung, Gnade";
         }
 
         if (click_rotate.symbol == "4")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_4;
             this.sym_text = "Sensibilität, Intuition, Ruhe, Stille, Entspannung";
         }
 
         if (click_rotate.symbol == "5")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_5;
             this.sym_text = "Luft, Ubersicht, Entdeckung, Vorstellung";
         }
 
         if (click_rotate.symbol == "6")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_6;
             this.sym_text = "Loyal, Stärke, Hingabe, Angstlos";
         }
 
         if (click_rotate.symbol == "7")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_7;
             this.sym_text = "Dunkelheit, Mangel, Gesundheit, Zweifel, Unentschlossen, Vertrauen";
         }
 
         if (click_rotate.symbol == "8")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_8;
             this.sym_text = "Beeinflussung, Sammeln, Suchen, Geheimnisse";
         }
 
         if (click_rotate.symbol == "9")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_9;
             this.sym_text = String.Empty;
         }
 
         if (click_rotate.symbol == "10")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_10;
             this.sym_text = "Dunkel, Nacht, versteckt, Geheimniss";
         }
 
         if (click_rotate.symbol == "11")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_11;
             this.sym_text = "Liebe, Gefühle, Sex, Friede, befriedigung, Sanft, Harmonie";
         }
 
         if (click_rotate.symbol == "12")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_12;
             this.sym_text = "Anpassung, veränderung, Klarheit, Erkenntnis, Wandel";
         }
 
         if (click_rotate.symbol == "13")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_13;
             this.sym_text = "Balance, Kraft, Naturbewusst, Ausgeglichen, Temperament";
         }
 
         if (click_rotate.symbol == "14")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_14;
             this.sym_text = "Zurückhaltung, Abschluss, Grüblerisch, Geheimnis, verdeckt";
         }
 
         if (click_rotate.symbol == "15")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_15;
             this.sym_text = "Erdverbunden, Sonne, Ausstrahlung, Weisheit, Treue, Stärke";
         }
 
         if (click_rotate.symbol == "16")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_16;
             this.sym_text = "Gegensätzlich, Stürmisch, Wild, Erkennen, Wandlung";
         }
 
         if (click_rotate.symbol == "17")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_17;
             this.sym_text = "Führung, Stärke, Energie, unkompliziert, rhytmisch";
         }
 
         if (click_rotate.symbol == "18")
         {
-            this.sym_tex = this.symb_0;
+            this.sym_tex = this.symb_18;
             this.sym_text = "Ordnung, Weisheit, Spirituell";
         }
 
         if (click_rotate.symbol == "19")
         {
-            this.sym_tex = this.symb_1;
+            this.sym_tex = this.symb_19;
             this.sym_text = "Geduld, Veränderung, Wachstum, Perspektive, Entwicklung";
         }
 

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public string name { get; set; }
 
         /// <summary>
         /// Set by Destroy; the host removes the object after the frame.

@@ -31,6 +31,7 @@ public static class Host
 
     public static void Main(string[] args)
     {
+        taf_mail.taf_url = Environment.GetEnvironmentVariable("TAF_URL") ?? taf_mail.taf_url;
         Load(args.Length > 0 ? int.Parse(args[0]) : 0);
         string line;
         while (!Application.quit && (line = Console.ReadLine()) != null)

@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +22,15 @@ public class HostTests
         }
 
         return output.ToString();
+    }
+
+    private static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     private static GameObject Find(string name) => Host.objects.First(o => o.name == name);
@@ -103,5 +115,38 @@ public class HostTests
         Run("hit kontakt 2");
         Assert.Equal("-2", Find("reihe").GetComponent<GUIText>().text);
         Assert.DoesNotContain(Host.objects, o => o.name == "kontakt" || o.name == "2");
+    }
+
+    [Fact]
+    public void SendenSendsTheRecommendationToTheServerAndReturnsToTheMenu()
+    {
+        int port = FreePort();
+        var start = new ProcessStartInfo("dotnet", $"{AppContext.BaseDirectory}taf_server.dll {port}") { RedirectStandardOutput = true };
+        using var server = Process.Start(start);
+        try
+        {
+            Assert.Equal("listening on port " + port, server.StandardOutput.ReadLine());
+            taf_mail.taf_url = $"http://127.0.0.1:{port}/fo/taf_ioo.php?";
+            Host.Load(2);
+            Run("type 10 200 Anna Lena", "type 10 400 anna@example.org", "click 540 1100");
+            Assert.Equal("recommendation: name_an=anna@example.org name_von=Anna Lena mail_to=anna@example.org", server.StandardOutput.ReadLine());
+            Assert.Equal(0, Host.level);
+        }
+        finally
+        {
+            server.Kill();
+        }
+    }
+
+    [Fact]
+    public void SendenWithAnEmptyAddressSendsNothingAndAFailedSendStaysOnTheForm()
+    {
+        taf_mail.taf_url = $"http://127.0.0.1:{FreePort()}/fo/taf_ioo.php?";
+        Host.Load(2);
+        Assert.Equal(String.Empty, Run("click 540 1100"));
+        Assert.Contains("There was an error to send a mail: ", Run("type 10 400 anna@example.org", "click 540 1100"));
+        Assert.Equal(2, Host.level);
+        Run("click 540 1200");
+        Assert.Equal(0, Host.level);
     }
 }

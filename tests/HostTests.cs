@@ -102,7 +102,7 @@ public class HostTests
         var disc = Find("scheine_dreh");
         Assert.True(spinner.transform.eulerAngles.y < 0 && spinner.GetComponent<a>().h <= 0);
         Assert.True(disc.transform.eulerAngles.z < 0 && disc.GetComponent<scheine_dreh>().h <= 0);
-        Assert.InRange(Find("roll").transform.eulerAngles.z, 0, 1f / 60);
+        Assert.True(Find("roll").transform.eulerAngles.z is > 0 and <= 1f / 60);
     }
 
     [Fact]

@@ -67,6 +67,8 @@ public class HostTests
         Assert.True(Find("fire").active);
         Assert.Equal(Sector(angle).ToString(), click_rotate.symbol);
         Assert.Equal("symb_" + click_rotate.symbol, Find("symbol_cube").GetComponent<Renderer>().material.mainTexture.name);
+        Run("hit 2 kontakt", "frames 2");
+        Assert.Equal("symb_2", Find("symbol_cube").GetComponent<Renderer>().material.mainTexture.name);
 
         Assert.Contains("LoadLevel 1", Run("tap", "frames 1"));
         Assert.Equal("99", click_rotate.symbol);

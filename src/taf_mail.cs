@@ -71,13 +71,7 @@ public class taf_mail : UnityEngine.MonoBehaviour
         if (!object.Equals(email_to, String.Empty))
         {
             string url = taf_mail.taf_url + "name_an=";
-            object email_value = email_to;
-            if (!(email_value is string))
-            {
-                email_value = Boo.Lang.Runtime.RuntimeServices.Coerce(email_value, typeof(string));
-            }
-
-            string escaped_email = UnityEngine.WWW.EscapeURL((string)email_value);
+            string escaped_email = UnityEngine.WWW.EscapeURL((string)email_to);
             // The address goes into both name_an and mail_to; the name_to argument is never used.
             string player_save_url = url + escaped_email + "&name_von=" + UnityEngine.WWW.EscapeURL(Convert.ToString(name_from)) + "&mail_to=" + escaped_email;
             var hs_post = new UnityEngine.WWW(player_save_url);

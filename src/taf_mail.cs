@@ -70,16 +70,15 @@ public class taf_mail : UnityEngine.MonoBehaviour
         // through.
         if (!object.Equals(email_to, String.Empty))
         {
-            string url = taf_mail.taf_url + "name_an=";
             string escaped_email = UnityEngine.WWW.EscapeURL((string)email_to);
             // The address goes into both name_an and mail_to; the name_to argument is never used.
-            string player_save_url = url + escaped_email + "&name_von=" + UnityEngine.WWW.EscapeURL(Convert.ToString(name_from)) + "&mail_to=" + escaped_email;
-            var hs_post = new UnityEngine.WWW(player_save_url);
+            string mail_url = taf_mail.taf_url + "name_an=" + escaped_email + "&name_von=" + UnityEngine.WWW.EscapeURL(Convert.ToString(name_from)) + "&mail_to=" + escaped_email;
+            var mail_request = new UnityEngine.WWW(mail_url);
             // Suspends until the request completes; error is null or empty on success.
-            yield return hs_post;
-            if (!String.IsNullOrEmpty(hs_post.error))
+            yield return mail_request;
+            if (!String.IsNullOrEmpty(mail_request.error))
             {
-                UnityEngine.MonoBehaviour.print("There was an error to send a mail: " + hs_post.error);
+                UnityEngine.MonoBehaviour.print("There was an error to send a mail: " + mail_request.error);
             }
             else
             {

@@ -56,8 +56,6 @@ public class ioo_more : UnityEngine.MonoBehaviour
         {
             this.fenster = false;
         }
-
-        return;
     }
 
     public virtual void Main()

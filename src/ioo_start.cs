@@ -54,8 +54,6 @@ public class ioo_start : UnityEngine.MonoBehaviour
         {
             this.fenster = false;
         }
-
-        return;
     }
 
     public virtual void Main()

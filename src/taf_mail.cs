@@ -70,7 +70,7 @@ public class taf_mail : UnityEngine.MonoBehaviour
         // through.
         if (!object.Equals(email_to, String.Empty))
         {
-            string escaped_email = UnityEngine.WWW.EscapeURL((string)email_to);
+            string escaped_email = UnityEngine.WWW.EscapeURL(Convert.ToString(email_to));
             // The address goes into both name_an and mail_to; the name_to argument is never used.
             string mail_url = taf_mail.taf_url + "name_an=" + escaped_email + "&name_von=" + UnityEngine.WWW.EscapeURL(Convert.ToString(name_from)) + "&mail_to=" + escaped_email;
             var mail_request = new UnityEngine.WWW(mail_url);
